@@ -1,0 +1,52 @@
+namespace _3DTitles.Controls
+{
+    using System;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Input;
+    using Attributepanel.WindowServices;
+    using BrowserLibrary.WindowServices;
+    /// <summary>
+    /// ConfirmWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class ConfirmWindow : Window
+    {
+        public ConfirmWindow()
+        {
+            InitializeComponent();
+
+            this.DataContextChanged += new DependencyPropertyChangedEventHandler(ConfirmWindowDataContextChanged);
+        }
+
+        private void ConfirmWindowDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            // Subscribes to close requests from any new data context that implements the request
+            // interface; a context without it is ignored.
+            IDialogResultRequest old = e.NewValue as IDialogResultRequest;
+            if (old != null)
+                old.RequestCloseWindow += new EventHandler<RequestCloseWindowEventArgs>(RequestCloseWindowEvent);
+        }
+
+        /// <summary>
+        /// Unsubscribes before setting DialogResult so a repeated request cannot set it twice; WPF
+        /// closes a dialog when DialogResult is set.
+        /// </summary>
+        private void RequestCloseWindowEvent(object sender, RequestCloseWindowEventArgs e)
+        {
+            IDialogResultRequest request = sender as IDialogResultRequest;
+
+            if (request != null)
+                request.RequestCloseWindow -= RequestCloseWindowEvent;
+
+            this.DialogResult = e.DialogResult;
+        }
+
+        /// <summary>
+        /// Lets the window be dragged by pressing the left mouse button anywhere on its content.
+        /// </summary>
+        private void StackPanel_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            this.DragMove();
+        }
+    }
+}
