@@ -66,6 +66,22 @@ namespace _3DTitles
 
         }
         //strings_custom_code_methods_end
+        private void DesktopDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            ViewModel.Title3DTitlesWindowViewModel vm = e.NewValue as ViewModel.Title3DTitlesWindowViewModel;
+            if (vm == null)
+                return;
+
+            vm.MaximumWindowEvent += new EventHandler(DesktopViewModelMaximumWindowEvent);
+            vm.Delete3DTitleEvent += new EventHandler(DesktopViewModelDelete3DTitleEvent);
+        }
+
+        private void DesktopViewModelDelete3DTitleEvent(object sender, EventArgs e)
+        {
+            ViewModel.Title3DTitlesWindowViewModel vm = (ViewModel.Title3DTitlesWindowViewModel)sender;
+            _doc.DeleteTitle(vm.TitleIndex);
+        }
+
         private void DesktopViewModelMaximumWindowEvent(object sender, EventArgs e)
         {
             //strings_custom_code_start

@@ -5,7 +5,6 @@ namespace _3DTitles.Controls
     using System.Windows.Controls;
     using System.Windows.Input;
     using Attributepanel.WindowServices;
-    using BrowserLibrary.WindowServices;
     /// <summary>
     /// ConfirmWindow.xaml 的交互逻辑
     /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Input;
 using Api;
 using Document;
-using Effects;
 using Attributepanel.WindowServices;
 using System.Windows;
 using System.IO;

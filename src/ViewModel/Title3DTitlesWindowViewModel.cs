@@ -4,13 +4,10 @@ namespace _3DTitles.ViewModel
     using System.Collections.Generic;
     using System.Windows.Input;
     using Api;
-    using BrowserLibrary.Loader;
     using BrowserLibrary.ViewModels;
     using Attributepanel.ViewModel;
     using PreviewPlayer.ViewModel;
     using Timeline.ViewModel;
-    using Title3DAdapter;
-    using Title3DAdapter.Loader;
     /// <summary>
     /// Window model for one title document; it builds the library, preview, timeline and attribute
     /// panel models on the same document and turns commands into events the view handles.

@@ -1,0 +1,4 @@
+namespace Api
+{
+    public delegate void DocumentChangedEventHandler();
+}

@@ -1,0 +1,6 @@
+namespace Api
+{
+    public interface IDesktopWindowViewModel
+    {
+    }
+}

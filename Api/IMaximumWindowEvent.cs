@@ -1,0 +1,9 @@
+using System;
+
+namespace Api
+{
+    public interface IMaximumWindowEvent
+    {
+        event EventHandler MaximumWindowEvent;
+    }
+}

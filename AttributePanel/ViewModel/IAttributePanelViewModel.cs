@@ -1,0 +1,6 @@
+namespace Attributepanel.ViewModel
+{
+    public interface IAttributePanelViewModel
+    {
+    }
+}

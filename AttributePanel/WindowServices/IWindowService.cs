@@ -1,0 +1,7 @@
+namespace Attributepanel.WindowServices
+{
+    public interface IWindowService
+    {
+        bool ShowWindow(WindowServiceEventArgs e);
+    }
+}

@@ -1,0 +1,6 @@
+namespace BrowserLibrary.ViewModels
+{
+    public interface IBrowserLibraryViewModel
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PreviewPlayer.ViewModel
+{
+    public interface IPreviewPlayerViewModel
+    {
+    }
+}

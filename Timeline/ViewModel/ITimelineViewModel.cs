@@ -1,0 +1,6 @@
+namespace Timeline.ViewModel
+{
+    public interface ITimelineViewModel
+    {
+    }
+}
