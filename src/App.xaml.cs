@@ -101,9 +101,11 @@ namespace _3DTitles
                 }
                 if (langIDObject != null && langIDObject is string && langIDObject as string != string.Empty)
                 {
-                    // If the string does not parse, TryParse sets langID to 0 rather than keeping
-                    // the 1033 default.
-                    int.TryParse(langIDObject as string, out langID);
+                    int langIDParsed;
+                    if (int.TryParse(langIDObject as string, out langIDParsed))
+                    {
+                        langID = langIDParsed;
+                    }
                 }
             }
 

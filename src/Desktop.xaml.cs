@@ -367,10 +367,11 @@ namespace _3DTitles
                         string aspectRatioStr = root.GetAttribute("AspectRatio");
                         if (!String.IsNullOrEmpty(aspectRatioStr))
                         {
-                            // Throws FormatException on a non-numeric value, which the catches
-                            // below do not handle.
-                            int aspectRatioInt32 = Convert.ToInt32(aspectRatioStr);
-                            _doc.AspectRatio = (Api.AspectRatioEnum)aspectRatioInt32;
+                            int aspectRatioInt32 = 0;
+                            if (int.TryParse(aspectRatioStr, out aspectRatioInt32))
+                            {
+                                _doc.AspectRatio = (Api.AspectRatioEnum)aspectRatioInt32;
+                            }
                         }
 
                         string parentHwndStr = root.GetAttribute("ParentWindow");
