@@ -460,6 +460,7 @@ namespace _3DTitles
 		 // is set.
 		 this.InputBindings.Add(new KeyBinding(vm.UndoCommand, new KeyGesture(Key.Z, ModifierKeys.Control)));
 		 this.InputBindings.Add(new KeyBinding(vm.RedoCommand, new KeyGesture(Key.Y, ModifierKeys.Control)));
+		 this.InputBindings.Add(new KeyBinding(vm.Delete3DTitleCommand, new KeyGesture(Key.Delete)));
       }
         //strings_custom_code_end
 }
