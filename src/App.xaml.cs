@@ -59,9 +59,7 @@ namespace _3DTitles
                         XmlDocument settingsDoc = new XmlDocument();
                         settingsDoc.XmlResolver = null;
                         settingsDoc.Load(settingsFile);
-                        // Only the document's first node is read; a leading XML declaration makes
-                        // this null and the file is skipped.
-                        XmlElement root = settingsDoc.FirstChild as XmlElement;
+                        XmlElement root = settingsDoc.DocumentElement;
                         if (root == null)
                             continue;
                         string culture = root.GetAttribute("LanguageCode");

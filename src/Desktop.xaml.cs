@@ -177,7 +177,7 @@ namespace _3DTitles
                         XmlDocument doc = new XmlDocument();
                         doc.XmlResolver = null;
                         doc.Load(_settingFile);
-                        XmlElement root = doc.FirstChild as XmlElement;
+                        XmlElement root = doc.DocumentElement;
                         XmlElement saveAsList = root.SelectSingleNode("SaveAsList") as XmlElement;
                         bool bNeedCreateSaveList = false;
                         if (saveAsList == null)
@@ -272,7 +272,7 @@ namespace _3DTitles
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
                     doc.Load(_settingFile);
-                    XmlElement root = doc.FirstChild as XmlElement;
+                    XmlElement root = doc.DocumentElement;
 
                     // Duration is written for the host in every save.
                     root.SetAttribute("Duration", _doc.DocumentLength.ToString());
@@ -353,7 +353,7 @@ namespace _3DTitles
                         XmlDocument doc = new XmlDocument();
                         doc.XmlResolver = null;
                         doc.Load(_settingFile);
-                        XmlElement root = doc.FirstChild as XmlElement;
+                        XmlElement root = doc.DocumentElement;
                         if (root == null)
                             continue;
 
