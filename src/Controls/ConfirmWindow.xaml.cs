@@ -19,8 +19,11 @@ namespace _3DTitles.Controls
 
         private void ConfirmWindowDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            // Subscribes to close requests from any new data context that implements the request
-            // interface; a context without it is ignored.
+            // Moves the close-request subscription from the old data context to the new one; a
+            // context without the request interface is ignored.
+            IDialogResultRequest oldRequest = e.OldValue as IDialogResultRequest;
+            if (oldRequest != null)
+                oldRequest.RequestCloseWindow -= new EventHandler<RequestCloseWindowEventArgs>(RequestCloseWindowEvent);
             IDialogResultRequest old = e.NewValue as IDialogResultRequest;
             if (old != null)
                 old.RequestCloseWindow += new EventHandler<RequestCloseWindowEventArgs>(RequestCloseWindowEvent);
