@@ -156,7 +156,7 @@ namespace _3DTitles
             tmpTitle = AutoNameFile(tmpTitle);
             _doc.Save(tmpTitle);
 
-            if (_doc.OrigionQuerySaveFile == true)
+            if (_doc.OriginalQuerySaveFile == true)
             {
                 // Only when the host asked for a save prompt does the chosen path become the file
                 // that a later Save writes to.
@@ -395,7 +395,7 @@ namespace _3DTitles
                             _doc.QuerySaveFile = bQuerySaveFile;
                             // The original flag is kept so Save As can tell whether the host first
                             // asked for a save prompt.
-                            _doc.OrigionQuerySaveFile = bQuerySaveFile;
+                            _doc.OriginalQuerySaveFile = bQuerySaveFile;
                         }
 
                         _doc.QuerySaveFilter = root.GetAttribute("Filter");

@@ -32,7 +32,7 @@ namespace Document
         public double BackgroundOffset { get; set; }
         public AspectRatioEnum AspectRatio { get; set; }
         public bool QuerySaveFile { get; set; }
-        public bool OrigionQuerySaveFile { get; set; }
+        public bool OriginalQuerySaveFile { get; set; }
         public string QuerySaveFilter { get; set; }
         public string QuerySaveInitialDirectory { get; set; }
         public string QuerySaveFileName { get; set; }
