@@ -381,9 +381,9 @@ namespace _3DTitles
                             if (int.TryParse(parentHwndStr, out hwndInt32))
                             {
                                 IntPtr hwnd = new IntPtr(hwndInt32);
-                                WindowInteropHelper xHelpger = new WindowInteropHelper(this);
+                                WindowInteropHelper interopHelper = new WindowInteropHelper(this);
                                 // Makes the host's window the owner so this dialog stays above it.
-                                xHelpger.Owner = hwnd;
+                                interopHelper.Owner = hwnd;
                             }
                         }
 
@@ -447,7 +447,7 @@ namespace _3DTitles
                 WindowStateHelper.WmGetMinMaxInfo(hwnd, lParam, this.MinWidth, this.MinHeight);
                 handled = true;
             }
-            return (IntPtr)0;
+            return IntPtr.Zero;
         }
 
       private void CustomWindowBase_Loaded(object sender, RoutedEventArgs e)
