@@ -24,9 +24,9 @@ namespace _3DTitles.Controls
             IDialogResultRequest oldRequest = e.OldValue as IDialogResultRequest;
             if (oldRequest != null)
                 oldRequest.RequestCloseWindow -= new EventHandler<RequestCloseWindowEventArgs>(RequestCloseWindowEvent);
-            IDialogResultRequest old = e.NewValue as IDialogResultRequest;
-            if (old != null)
-                old.RequestCloseWindow += new EventHandler<RequestCloseWindowEventArgs>(RequestCloseWindowEvent);
+            IDialogResultRequest newRequest = e.NewValue as IDialogResultRequest;
+            if (newRequest != null)
+                newRequest.RequestCloseWindow += new EventHandler<RequestCloseWindowEventArgs>(RequestCloseWindowEvent);
         }
 
         /// <summary>
