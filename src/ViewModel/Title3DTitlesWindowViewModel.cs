@@ -14,7 +14,7 @@ namespace _3DTitles.ViewModel
     /// </summary>
     public class Title3DTitlesWindowViewModel : ObservableObject, IDesktopWindowViewModel, IMaximumWindowEvent, IDelete3DTitleEvent 
     {
-        IAttributePanelViewModel _attributePaneViewModel;
+        IAttributePanelViewModel _attributePanelViewModel;
         List<IAttributePanelViewModel> _attributePanelViewModelList;
         ICommand _maximumWindowCommand;
         ICommand _delete3DTitleCommand;
@@ -29,13 +29,13 @@ namespace _3DTitles.ViewModel
             this.Document = doc;
             // The undo and redo flags are computed from the document's lists, so they only refresh
             // through this handler; without it the buttons would keep a stale enabled state.
-            this.Document.UndoRedoChangedEvent += new DocumentChangedEventHandler(Document_DocumentChangedEvent);
+            this.Document.UndoRedoChangedEvent += new DocumentChangedEventHandler(Document_UndoRedoChangedEvent);
             BrowserLibraryViewModel = new BrowserLibraryViewModel(this.Document);
             PreviewPlayerViewModel = new PreviewPlayerViewModel(this.Document);
             TimelineViewModel = new TimelineViewModel(this.Document);
             // The attribute panel is created once here, and the property below always returns this
             // same instance.
-            _attributePaneViewModel = new AttributePanelViewModel(null, this.Document);
+            _attributePanelViewModel = new AttributePanelViewModel(null, this.Document);
             _attributePanelViewModelList = new List<IAttributePanelViewModel>();
             _maximumWindowCommand = new ModelCommand(new Action<object>(ExecuteMaximumWindowCommand), new Func<object, bool>(CanExecuteMaximumWindowCommand));
             _delete3DTitleCommand = new ModelCommand(new Action<object>(ExecuteDelete3DTitleCommand), new Func<object,bool>(CanExecuteDelete3DTitleCommand));
@@ -47,7 +47,7 @@ namespace _3DTitles.ViewModel
         /// Raises change notice for both flags at once, since a single undo or redo changes both
         /// lists.
         /// </summary>
-        void Document_DocumentChangedEvent()
+        void Document_UndoRedoChangedEvent()
         {
             this.Notify("IsUndoEnabled");
             this.Notify("IsRedoEnabled");
@@ -78,7 +78,7 @@ namespace _3DTitles.ViewModel
         {
             get
             {
-                return _attributePaneViewModel;
+                return _attributePanelViewModel;
             }
         }
 
